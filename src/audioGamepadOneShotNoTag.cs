@@ -1,0 +1,43 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class audioGamepadOneShotNoTag : MonoBehaviour
+{
+    public int audioGamePad;
+
+    public virtual void Awake()
+    {
+        // A missing key reads as 0, which picks the TV path.
+        audioGamePad = PlayerPrefs.GetInt("audioGamepad");
+        setAudio();
+    }
+
+    public virtual void setAudio()
+    {
+        // Values other than 0 and 1 change nothing.
+        if (audioGamePad == 0)
+        {
+            changeToTV();
+        }
+        else if (audioGamePad == 1)
+        {
+            changeToGamePad();
+        }
+    }
+
+    public virtual void changeToGamePad()
+    {
+        // Looks up the audio source only; no setting on it changes here.
+        var sound = (AudioSource) gameObject.GetComponent(typeof(AudioSource));
+    }
+
+    public virtual void changeToTV()
+    {
+        var sound = (AudioSource) gameObject.GetComponent(typeof(AudioSource));
+    }
+
+    public void Main()
+    {
+    }
+}

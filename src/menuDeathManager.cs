@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class menuDeathManager : MonoBehaviour
+{
+    public Texture txtr;
+    public GameObject txtrObj;
+    public Transform retryPos;
+    public Transform exitPos;
+
+    public virtual void Start()
+    {
+        GameObject window = GameObject.Find("StoreWindow");
+        if (window != null)
+        {
+            // Asks the store window to report back to this object; with no window nothing replies
+            // and the menu keeps its default look.
+            window.SendMessage("purchaseStatusReturnMessage", gameObject, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    /// <summary>
+    /// True swaps in the alternate texture and moves retry to y 0.09 and exit to y -0.46 in local
+    /// space; false hides this whole menu object.
+    /// </summary>
+    public virtual void receivePurchaseStatus(bool state)
+    {
+        if (state)
+        {
+            txtrObj.GetComponent<Renderer>().material.mainTexture = txtr;
+            float retryY = 0.09f;
+            // Position is copied, edited and written back, since a struct from the property cannot
+            // be changed in place.
+            Vector3 retryPosition = retryPos.transform.localPosition;
+            retryPosition.y = retryY;
+            retryPos.transform.localPosition = retryPosition;
+            float exitY = -0.46f;
+            Vector3 exitPosition = exitPos.transform.localPosition;
+            exitPosition.y = exitY;
+            exitPos.transform.localPosition = exitPosition;
+        }
+        else
+        {
+            gameObject.SetActive(false);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

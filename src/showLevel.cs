@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class showLevel : MonoBehaviour
+{
+    public virtual void Start()
+    {
+        // Survives scene loads so the load callback below fires for every level loaded afterwards.
+        UnityEngine.Object.DontDestroyOnLoad(gameObject);
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void OnLevelWasLoaded(int level)
+    {
+        UnityEngine.Debug.Log(("Level Loaded: " + Application.loadedLevelName));
+    }
+
+    public virtual void Main()
+    {
+    }
+}
