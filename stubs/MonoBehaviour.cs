@@ -97,7 +97,7 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            MonoBehaviour[] all = objects.ToArray().SelectMany(o => o.behaviours).ToArray();
+            MonoBehaviour[] all = objects.SelectMany(o => o.behaviours).ToArray();
             foreach (MonoBehaviour behaviour in all.Where(b => !b.awoken && b.gameObject.live))
             {
                 behaviour.awoken = true;
