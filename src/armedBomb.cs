@@ -15,7 +15,7 @@ public class armedBomb : MonoBehaviour
         // The armed clip runs 1.3 seconds before the blast; the mesh is hidden, and the object
         // lives 0.5 seconds more so the effect can start.
         yield return new WaitForSeconds(1.3f);
-        var poofOne = (GameObject) Instantiate(particlePoof, transform.position, Quaternion.identity);
+        Instantiate(particlePoof, transform.position, Quaternion.identity);
         bombHide.gameObject.GetComponent<Renderer>().enabled = false;
         yield return new WaitForSeconds(0.5f);
         Destroy(gameObject);

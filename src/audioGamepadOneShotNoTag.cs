@@ -28,13 +28,11 @@ public class audioGamepadOneShotNoTag : MonoBehaviour
 
     public virtual void changeToGamePad()
     {
-        // Looks up the audio source only; no setting on it changes here.
-        var sound = (AudioSource) gameObject.GetComponent(typeof(AudioSource));
+        // No setting of the audio source changes here.
     }
 
     public virtual void changeToTV()
     {
-        var sound = (AudioSource) gameObject.GetComponent(typeof(AudioSource));
     }
 
     public void Main()

@@ -28,10 +28,9 @@ public class badCrate : MonoBehaviour
         // Only enemy bolts break this crate; the health value is not read.
         if (other.gameObject.CompareTag("badBolt"))
         {
-            var sound = (AudioSource) soundObject.GetComponent(typeof(AudioSource));
-            sound.Play();
+            soundObject.GetComponent<AudioSource>().Play();
             shot = true;
-            var cratePoof = (GameObject) Instantiate(explosion, transform.position, transform.rotation);
+            Instantiate(explosion, transform.position, transform.rotation);
             iTweenEvent.GetEvent(gameObject, "pop").Play();
             // The 0.15 second wait lets the pop tween show before the crate is removed.
             yield return new WaitForSeconds(0.15f);

@@ -27,9 +27,9 @@ public class blockBreak : MonoBehaviour
     /// </summary>
     public virtual IEnumerator fireBreath()
     {
-        var someScript = (scoreKeeper) target.GetComponent(typeof(scoreKeeper));
-        var poofOne = (GameObject) Instantiate(particlePoof, transform.position, Quaternion.identity);
-        someScript.blockPoint20();
+        scoreKeeper keeper = target.GetComponent<scoreKeeper>();
+        Instantiate(particlePoof, transform.position, Quaternion.identity);
+        keeper.blockPoint20();
         yield return new WaitForSeconds(0.1f);
         Destroy(gameObject);
     }
@@ -41,7 +41,7 @@ public class blockBreak : MonoBehaviour
     public virtual IEnumerator breakBlock()
     {
         yield return new WaitForSeconds(4);
-        var poofOne = (GameObject) Instantiate(particlePoof, transform.position, Quaternion.identity);
+        Instantiate(particlePoof, transform.position, Quaternion.identity);
         yield return new WaitForSeconds(0.2f);
         Destroy(gameObject);
     }

@@ -20,14 +20,14 @@ public class bolt : MonoBehaviour
 
     public virtual void Start()
     {
-        thisTransform = (Transform) GetComponent(typeof(Transform));
+        thisTransform = transform;
         boom = GameObject.Find("boomSound2");
     }
 
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
         // An effect spawns on every trigger contact, before the tag checks.
-        var poofHitBlock = (GameObject) Instantiate(particlePoof, transform.position, transform.rotation);
+        Instantiate(particlePoof, transform.position, transform.rotation);
 
 
         // Enemies get the damage value through snowball; a target without that receiver raises an
@@ -35,7 +35,7 @@ public class bolt : MonoBehaviour
         if (other.gameObject.CompareTag("baddie") || other.gameObject.CompareTag("destroyall") || other.gameObject.CompareTag("miniBoss"))
         {
             other.gameObject.SendMessage("snowball", damage, SendMessageOptions.RequireReceiver);
-            var poofOne = (GameObject) Instantiate(particlePoof, transform.position, transform.rotation);
+            Instantiate(particlePoof, transform.position, transform.rotation);
             boom.GetComponent<AudioSource>().Play();
             Destroy(gameObject);
         }
@@ -52,7 +52,7 @@ public class bolt : MonoBehaviour
         // effect.
         yield return new WaitForSeconds(done);
         boom.GetComponent<AudioSource>().Play();
-        var poofFadedAway = (GameObject) Instantiate(particlePoof, transform.position, transform.rotation);
+        Instantiate(particlePoof, transform.position, transform.rotation);
         Destroy(gameObject);
     }
 

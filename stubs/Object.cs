@@ -165,11 +165,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return gameObject.GetComponent(type);
-        }
-
         internal virtual Component CopyTo(GameObject owner)
         {
             Component copy = (Component)MemberwiseClone();
