@@ -55,12 +55,12 @@ public class SpaceGuyAni : MonoBehaviour
 
     public virtual void OnEnable()
     {
-        shooter.gameObject.SetActive(true);
+        shooter.SetActive(true);
     }
 
     public virtual void OnDisable()
     {
-        shooter.gameObject.SetActive(false);
+        shooter.SetActive(false);
     }
 
     public virtual IEnumerator attack()

@@ -60,12 +60,12 @@ public class SpacejetPack : MonoBehaviour
 
     public virtual void OnEnable()
     {
-        shooter.gameObject.SetActive(true);
+        shooter.SetActive(true);
     }
 
     public virtual void OnDisable()
     {
-        shooter.gameObject.SetActive(false);
+        shooter.SetActive(false);
     }
 
     public virtual IEnumerator doJump()

@@ -16,7 +16,7 @@ public class armedBomb : MonoBehaviour
         // lives 0.5 seconds more so the effect can start.
         yield return new WaitForSeconds(1.3f);
         Instantiate(particlePoof, transform.position, Quaternion.identity);
-        bombHide.gameObject.GetComponent<Renderer>().enabled = false;
+        bombHide.GetComponent<Renderer>().enabled = false;
         yield return new WaitForSeconds(0.5f);
         Destroy(gameObject);
     }

@@ -45,8 +45,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public GameObject gameObject => this;
-
         public bool activeSelf { get; private set; } = true;
 
         internal bool live => !dead && activeSelf && (transform.parent == null || transform.parent.gameObject.live);
