@@ -165,19 +165,17 @@ public class SpaceGuyAni : MonoBehaviour
         // While the blink runs takeDamage is false, so further hits in that second are ignored.
         if (takeDamage == true)
         {
-            float tempAlpha = (0.3f);
-            Color tempColor = charMesh.transform.GetComponent<Renderer>().material.color;
-            tempColor.a = tempAlpha;
-            charMesh.transform.GetComponent<Renderer>().material.color = tempColor;
+            Color color = charMesh.GetComponent<Renderer>().material.color;
+            color.a = 0.3f;
+            charMesh.GetComponent<Renderer>().material.color = color;
             takeDamage = false;
             // Alpha 0.3 holds for one second, then full alpha returns and damage is accepted
             // again.
             yield return new WaitForSeconds(1);
             takeDamage = true;
-            int tempAlpha1 = 1;
-            Color tempColor1 = charMesh.transform.GetComponent<Renderer>().material.color;
-            tempColor1.a = tempAlpha1;
-            charMesh.transform.GetComponent<Renderer>().material.color = tempColor1;
+            color = charMesh.GetComponent<Renderer>().material.color;
+            color.a = 1;
+            charMesh.GetComponent<Renderer>().material.color = color;
         }
     }
 
