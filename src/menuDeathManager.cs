@@ -30,16 +30,14 @@ public class menuDeathManager : MonoBehaviour
         if (state)
         {
             txtrObj.GetComponent<Renderer>().material.mainTexture = txtr;
-            float retryY = 0.09f;
             // Position is copied, edited and written back, since a struct from the property cannot
             // be changed in place.
-            Vector3 retryPosition = retryPos.transform.localPosition;
-            retryPosition.y = retryY;
-            retryPos.transform.localPosition = retryPosition;
-            float exitY = -0.46f;
-            Vector3 exitPosition = exitPos.transform.localPosition;
-            exitPosition.y = exitY;
-            exitPos.transform.localPosition = exitPosition;
+            Vector3 retryPosition = retryPos.localPosition;
+            retryPosition.y = 0.09f;
+            retryPos.localPosition = retryPosition;
+            Vector3 exitPosition = exitPos.localPosition;
+            exitPosition.y = -0.46f;
+            exitPos.localPosition = exitPosition;
         }
         else
         {
