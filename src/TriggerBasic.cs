@@ -36,26 +36,20 @@ public class TriggerBasic : MonoBehaviour
             StartCoroutine(otherEndScript.endLevel());
             // Disabled so a second entry cannot restart the end-of-level sequence.
             gameObject.GetComponent<Collider>().enabled = false;
-            GameObject[] firstConfetti = confetti1;
-            int firstCount = firstConfetti.Length;
-            for (int i = 0; i < firstCount; i++)
+            foreach (GameObject piece in confetti1)
             {
-                firstConfetti[i].SetActive(true);
+                piece.SetActive(true);
             }
             // Timing: first confetti at 0 s, second confetti at 3 s, lights at 4 s after entry.
             yield return new WaitForSeconds(3);
-            GameObject[] secondConfetti = confetti2;
-            int secondCount = secondConfetti.Length;
-            for (int i = 0; i < secondCount; i++)
+            foreach (GameObject piece in confetti2)
             {
-                secondConfetti[i].SetActive(true);
+                piece.SetActive(true);
             }
             yield return new WaitForSeconds(1);
-            GameObject[] lights = lightShow;
-            int lightCount = lights.Length;
-            for (int i = 0; i < lightCount; i++)
+            foreach (GameObject light in lightShow)
             {
-                lights[i].SetActive(true);
+                light.SetActive(true);
             }
         }
         else
