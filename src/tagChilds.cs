@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class tagChilds : MonoBehaviour
@@ -13,18 +10,9 @@ public class tagChilds : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        Transform child;
-        IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(transform);
-        while (enumerator.MoveNext())
+        foreach (Transform child in transform)
         {
-            object current = enumerator.Current;
-            if (!(current is Transform))
-            {
-                current = RuntimeServices.Coerce(current, typeof(Transform));
-            }
-            child = (Transform)current;
             child.tag = "breakBlock";
-            UnityRuntimeServices.Update(enumerator, child);
         }
     }
 
