@@ -7,7 +7,7 @@ public class showLevel : MonoBehaviour
     public virtual void Start()
     {
         // Survives scene loads so the load callback below fires for every level loaded afterwards.
-        UnityEngine.Object.DontDestroyOnLoad(gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 
     public virtual void Update()
@@ -16,7 +16,7 @@ public class showLevel : MonoBehaviour
 
     public virtual void OnLevelWasLoaded(int level)
     {
-        UnityEngine.Debug.Log(("Level Loaded: " + Application.loadedLevelName));
+        Debug.Log("Level Loaded: " + Application.loadedLevelName);
     }
 
     public virtual void Main()
