@@ -1,5 +1,5 @@
-// One test a job of the game's components, each built as the host builds a scene and driven through
-// the engine stand-in's frames, trigger contacts and messages.
+// Tests of the game's components, each built as the host builds a scene and driven through the
+// engine stand-in's frames, trigger contacts and messages.
 using System;
 using System.IO;
 using UnityEngine;
@@ -7,9 +7,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class ComponentTests
 {
-    public JobTests()
+    public ComponentTests()
     {
         Engine.Reset();
     }
