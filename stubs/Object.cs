@@ -59,12 +59,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component
         {
-            return (T)GetComponent(typeof(T));
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return components.Find(type.IsInstanceOfType);
+            return components.OfType<T>().FirstOrDefault();
         }
 
         public bool CompareTag(string tag)
